@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 
 
@@ -59,7 +60,7 @@ namespace PayPal.Web.Controls
 			// Appends after all ShoppingButton pricing fields, so handling_cart always follows
 			// shipping2.
 			strQS.Append(base.CreateAdditionalQueryStringUrlEntries());
-			strQS.Append("&handling_cart=").Append(HandlingCart);
+			strQS.Append("&handling_cart=").Append(HandlingCart.ToString(CultureInfo.InvariantCulture));
 
 			return strQS.ToString();
 		}
@@ -76,7 +77,7 @@ namespace PayPal.Web.Controls
 			strRedirectForm.Append(base.CreateAdditionalRedirectFormEntries());
 			// Mirrors the query-string entry so GET and POST submissions carry the same
 			// handling_cart value.
-			strRedirectForm.AppendFormat("\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "handling_cart", HandlingCart);
+			strRedirectForm.AppendFormat(CultureInfo.InvariantCulture, "\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "handling_cart", HandlingCart);
 
 			return strRedirectForm.ToString();
 		}

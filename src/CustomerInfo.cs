@@ -200,8 +200,8 @@ namespace PayPal.Web.Controls
 			
 			set
 			{
-				// An exact-length rule: empty strings fail, so a converted record with an empty
-				// State throws.
+				// An exact-length rule: empty strings fail here, though ConvertFrom skips an empty
+				// State part.
 				if (value.Length != 2)
 					throw new ArgumentOutOfRangeException("value", "State must be exactly 2 characters and must be an official abbreviation.");
 
@@ -504,16 +504,23 @@ namespace PayPal.Web.Controls
 				customer.Address1 = rgstrProp[0];
 				customer.Address2 = rgstrProp[1];
 				customer.City = rgstrProp[2];
-				customer.DayPhoneA = rgstrProp[3];
-				customer.DayPhoneB = rgstrProp[4];
-				customer.DayPhoneC = rgstrProp[5];
+				// An empty phone or State part keeps the empty default that ConvertTo writes as such.
+				if (rgstrProp[3].Length > 0)
+					customer.DayPhoneA = rgstrProp[3];
+				if (rgstrProp[4].Length > 0)
+					customer.DayPhoneB = rgstrProp[4];
+				if (rgstrProp[5].Length > 0)
+					customer.DayPhoneC = rgstrProp[5];
 				customer.FirstName = rgstrProp[6];
 				customer.LastName = rgstrProp[7];
-				customer.NightPhoneA = rgstrProp[8];
-				customer.NightPhoneB = rgstrProp[9];
-				customer.NightPhoneC = rgstrProp[10];
-				// An empty State part throws, since State must be exactly 2 characters.
-				customer.State = rgstrProp[11];
+				if (rgstrProp[8].Length > 0)
+					customer.NightPhoneA = rgstrProp[8];
+				if (rgstrProp[9].Length > 0)
+					customer.NightPhoneB = rgstrProp[9];
+				if (rgstrProp[10].Length > 0)
+					customer.NightPhoneC = rgstrProp[10];
+				if (rgstrProp[11].Length > 0)
+					customer.State = rgstrProp[11];
 				customer.Zip = rgstrProp[12];
 
 				return customer;

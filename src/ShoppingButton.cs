@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Web.UI;
 using System.Text;
 
@@ -210,13 +211,13 @@ namespace PayPal.Web.Controls
 			// The base entries come first and each pricing pair is appended with a leading '&', so
 			// the base string decides how the query begins.
 			strQS.Append(base.CreateAdditionalQueryStringUrlEntries());
-			// Doubles are appended with the current culture's formatting, so a culture that uses a
-			// comma as decimal separator writes 12,5 instead of 12.5.
-			strQS.Append("&amount=").Append(Amount);
-			strQS.Append("&handling=").Append(Handling);
+			// Doubles are written with the invariant culture, so a culture that uses a comma as
+			// decimal separator still writes 12.5.
+			strQS.Append("&amount=").Append(Amount.ToString(CultureInfo.InvariantCulture));
+			strQS.Append("&handling=").Append(Handling.ToString(CultureInfo.InvariantCulture));
 			strQS.Append("&quantity=").Append(Quantity);
-			strQS.Append("&shipping=").Append(Shipping);
-			strQS.Append("&shipping2=").Append(ShippingAdditional);
+			strQS.Append("&shipping=").Append(Shipping.ToString(CultureInfo.InvariantCulture));
+			strQS.Append("&shipping2=").Append(ShippingAdditional.ToString(CultureInfo.InvariantCulture));
 
 			return strQS.ToString();
 		}
@@ -233,11 +234,11 @@ namespace PayPal.Web.Controls
 			strRedirectForm.Append(base.CreateAdditionalRedirectFormEntries());
 			// Same five fields as the query string, written as hidden inputs; keep both methods in
 			// step when adding a field.
-			strRedirectForm.AppendFormat("\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "amount", Amount);
-			strRedirectForm.AppendFormat("\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "handling", Handling);
+			strRedirectForm.AppendFormat(CultureInfo.InvariantCulture, "\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "amount", Amount);
+			strRedirectForm.AppendFormat(CultureInfo.InvariantCulture, "\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "handling", Handling);
 			strRedirectForm.AppendFormat("\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "quantity", Quantity);
-			strRedirectForm.AppendFormat("\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "shipping", Shipping);
-			strRedirectForm.AppendFormat("\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "shipping2", ShippingAdditional);
+			strRedirectForm.AppendFormat(CultureInfo.InvariantCulture, "\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "shipping", Shipping);
+			strRedirectForm.AppendFormat(CultureInfo.InvariantCulture, "\t<input type=\"hidden\" name=\"{0}\" value=\"{1}\">\n", "shipping2", ShippingAdditional);
 
 			return strRedirectForm.ToString();
 		}

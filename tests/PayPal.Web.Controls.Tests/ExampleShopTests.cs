@@ -42,7 +42,10 @@ namespace PayPal.Web.Controls.Tests
 			listener.Stop();
 
 			PageUrl = "http://127.0.0.1:" + nPort + "/Default.aspx";
-			_run = Process.Start(new ProcessStartInfo("bash", Path.Combine(strDir, "example", "run") + " " + nPort) { UseShellExecute = false });
+			ProcessStartInfo start = new ProcessStartInfo("bash", Path.Combine(strDir, "example", "run") + " " + nPort) { UseShellExecute = false };
+			// A server culture that writes a comma as decimal separator, which the prices must not follow
+			start.EnvironmentVariables["LC_ALL"] = "de_DE.UTF-8";
+			_run = Process.Start(start);
 
 			for (DateTime dtEnd = DateTime.Now.AddMinutes(3); ; Thread.Sleep(1000))
 			{

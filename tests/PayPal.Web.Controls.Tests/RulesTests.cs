@@ -17,7 +17,7 @@ namespace PayPal.Web.Controls.Tests
 
 
 		/// <summary>
-		/// The markup text becomes a CustomerInfo and is written back the same
+		/// The markup text, an empty one too, becomes a CustomerInfo and is written back the same
 		/// </summary>
 		[Fact]
 		public void CustomerInfoConvertsFromAndToMarkupText()
@@ -30,6 +30,9 @@ namespace PayPal.Web.Controls.Tests
 			Assert.Equal("0123", customer.DayPhoneC);
 			Assert.Equal("0456", customer.NightPhoneC);
 			Assert.Equal(strCustomer + ";", converter.ConvertToInvariantString(customer));
+
+			string strEmpty = converter.ConvertToInvariantString(new CustomerInfo());
+			Assert.Equal(strEmpty, converter.ConvertToInvariantString(converter.ConvertFromInvariantString(strEmpty)));
 		}
 
 
