@@ -108,7 +108,7 @@ namespace PayPal.Web.Controls.Tests
 
 
 	/// <summary>
-	/// One test a job: a click on each button of the example page
+	/// A click on each button of the example page
 	/// </summary>
 	public class ExampleShopTests : IClassFixture<ExampleShop>
 	{

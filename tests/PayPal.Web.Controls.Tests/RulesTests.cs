@@ -6,7 +6,7 @@ using Xunit;
 namespace PayPal.Web.Controls.Tests
 {
 	/// <summary>
-	/// The rules that the jobs rest on
+	/// The rules of the markup text, the prices and the shopping items
 	/// </summary>
 	public class RulesTests
 	{
